@@ -1,0 +1,10 @@
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api {
+    public enum NativeAdType {
+        /// <summary>
+        /// Custom templates are the only native ad type here.
+        /// </summary>
+        CustomTemplate,
+    }
+}
