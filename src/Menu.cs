@@ -282,7 +282,7 @@ public class Menu : MonoBehaviour {
         {
             Loading.SetActive(true);
             // Reloads the whole menu scene; the Loading panel covers the gap until it appears.
-            Application.LoadLevel("Menu");
+            Application.LoadLevel("MainMenu");
         }
         if (buttonName == "purchase")
         {
