@@ -79,7 +79,6 @@ namespace UnityEngine
     {
         public Transform parent { get; private set; }
         internal List<Transform> children = new List<Transform>();
-        public int childCount { get { return children.Count; } }
 
         internal List<Transform> siblings { get { return parent == null ? Engine.roots : parent.children; } }
 
