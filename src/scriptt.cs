@@ -69,12 +69,12 @@ public class scriptt : MonoBehaviour
     void Update()
     {
 		if (PlayerPrefs.GetInt ("tiltcontrol") == 200) {
-			timer -= Time.deltaTime;
+			timer = Mathf.Max (timer - Time.deltaTime, 0f);
 			UpdateLevelTimer (timer);
 			bikespeednow.text = "" +  PlayerPrefs.GetInt ("bikeSpeedS") ;
 			Hudall.SetActive(true);
 		} 
-		// onetime makes the fail sequence start only once, although the timer keeps running.
+		// onetime makes the fail sequence start only once, and not at all after a crash or a finish.
 		if (timer <= 0f && onetime == false) {
 			timer = 0f;
 			onetime = true;
@@ -86,6 +86,7 @@ public class scriptt : MonoBehaviour
 			Hudall.SetActive(false);
 			StartCoroutine ("failedadspanel");
 			StartCoroutine ("failedads");
+			onetime = true;
 			// Resetting the flag keeps the coroutines from restarting every frame.
 			PlayerPrefs.SetInt ("failedcalling", 0);
 		}
@@ -93,6 +94,7 @@ public class scriptt : MonoBehaviour
 			StartCoroutine ("completpanels");
 			StartCoroutine ("completads");
 			Hudall.SetActive(false);
+			onetime = true;
 			PlayerPrefs.SetInt ("completecalling", 0);
 		}
     }
@@ -151,7 +153,7 @@ public class scriptt : MonoBehaviour
 	{
 		PausedPanel.SetActive (true);
 		Bgsoundscript.Instance.clicksoundplay ();
-		StartCoroutine ("completads");
+		AdsManager.Instance.ShowBannerAtTopLeft ();
 		// deltaTime becomes 0, which freezes the countdown.
 		Time.timeScale = 0;
 	}

@@ -146,6 +146,7 @@ namespace UnityEngine
     {
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
+        public static float Max(float a, float b) { return Math.Max(a, b); }
     }
 
     public static class Application

@@ -226,6 +226,8 @@ public class GameTests : IDisposable
         Engine.Run(1);
         Assert.True(Shown("Failedpanel"));
         Assert.Equal(0, PlayerPrefs.GetInt("failedcalling"));
+        Engine.Run(185);
+        Assert.Single(Regex.Matches(printed.ToString(), "ad: Admob interstitial"));
     }
 
     [Fact]
@@ -241,6 +243,8 @@ public class GameTests : IDisposable
         Assert.Contains("ad: show Admob 320x50 at TopLeft", printed.ToString());
         Assert.Contains("ad: show Admob 300x250 at TopRight", printed.ToString());
         Assert.Contains("ad: Unity Ads video", printed.ToString());
+        Engine.Run(185);
+        Assert.False(Shown("Failedpanel"));
     }
 
     [Fact]
@@ -253,6 +257,8 @@ public class GameTests : IDisposable
         var frozen = TimeText();
         Engine.Run(3);
         Assert.Equal(frozen, TimeText());
+        Assert.Equal(0, PlayerPrefs.GetInt("coins"));
+        Assert.DoesNotContain("ad: Unity Ads video", printed.ToString());
         Do("resume");
         Engine.Run(2);
         Assert.False(Shown("PausedPanel"));
