@@ -101,12 +101,12 @@ public class scriptt : MonoBehaviour
 	IEnumerator completpanels()
 	{
 		Bgsoundscript.Instance.completedsoundplayed ();
-		int aa = 0;
+		int count = 0;
 		// Each WaitForSeconds(0) yields at least one frame, so this delay is counted in frames,
 		// not seconds.
-		while (aa <= 50) {
+		while (count <= 50) {
 			yield return new WaitForSeconds (0);
-			aa++;
+			count++;
 		}
 		Completpanel.SetActive (true);
 		AdsManager.Instance.mediumtopright ();
@@ -114,20 +114,20 @@ public class scriptt : MonoBehaviour
 	IEnumerator failedadspanel()
 	{
 		Bgsoundscript.Instance.failedsoundplayed ();
-		int aa = 0;
-		while (aa <= 25) {
+		int count = 0;
+		while (count <= 25) {
 			yield return new WaitForSeconds (0);
-			aa++;
+			count++;
 		}
 		Failedpanel.SetActive (true);
 		AdsManager.Instance.mediumtopright ();
 	}
 	IEnumerator failedads()
 	{Bgsoundscript.Instance.failedsoundplayed ();
-		int aa = 0;
-		while (aa <= 45) {
+		int count = 0;
+		while (count <= 45) {
 			yield return new WaitForSeconds (0);
-			aa++;
+			count++;
 		}
 		AdsManager.Instance.FailAd_Heyzapp_Admob_Unity_Applovin_Startapp ();
 	}
@@ -142,10 +142,10 @@ public class scriptt : MonoBehaviour
 			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") + 100);
 			PlayerPrefs.SetInt ("Completedscore", PlayerPrefs.GetInt ("Completedscore") + 5);
 		}
-		int aa = 0;
-		while (aa <= 60) {
+		int count = 0;
+		while (count <= 60) {
 			yield return new WaitForSeconds (0);
-			aa++;
+			count++;
 		}
 		AdsManager.Instance.CompleteAd_Unity_Admob_Applovin_StartAppIntertitial ();
 	}
