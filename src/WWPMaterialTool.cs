@@ -89,12 +89,12 @@ public enum MegaHoseType
 
 ///////////////////////////////
 // Loft
+/// <summary>
+/// Marked serializable so it can be stored on Unity components.
+/// </summary>
 [System.Serializable]
 public enum MegaLoftColMode
 {
-  /// <summary>
-  /// Marked serializable so it can be stored on Unity components.
-  /// </summary>
   Loft,
   Path,
 };
