@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, through the example's scenes and commands. Each starts from cleared PlayerPrefs
+/// The game's jobs, through the example's scenes and commands. Each starts from cleared PlayerPrefs
 /// and a fresh load of MainMenu; what a player sees or hears is read from what is printed.
 /// </summary>
 public class GameTests : IDisposable
